@@ -1,0 +1,8 @@
+namespace Portal.Controls {
+    
+    
+    public partial class EditorControl {
+        
+        protected global::CuteEditor.Editor Editor1;
+    }
+}

@@ -1,0 +1,6 @@
+using System;
+
+namespace Portal.Controls
+{
+    public delegate void PageChangedDelegate(object sender, EventArgs e);
+}

@@ -1,0 +1,11 @@
+namespace belnonex {
+    
+    
+    public partial class BelranexXinWenInfo {
+        
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::Portal.Controls.TopBar Top1;
+        protected global::Portal.Controls.LeftMenu Neiyeleft1;
+        protected global::Portal.Controls.floolBar FloolBar1;
+    }
+}
