@@ -13,7 +13,7 @@ namespace Portal.Controls
 {
     public partial class TopBar : System.Web.UI.UserControl
     {
-        private const string url = "http://qq.ip138.com/weather/heilongjiang/JiXi.htm";
+        private static readonly string url = System.Configuration.ConfigurationManager.AppSettings["WeatherUrl"];
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!Page.IsPostBack)
@@ -46,6 +46,7 @@ namespace Portal.Controls
                 System.Text.Encoding code = System.Text.Encoding.GetEncoding("gb2312");
                 System.IO.StreamReader sr = new System.IO.StreamReader(receiveStream, code);
                 pageHtml = sr.ReadToEnd();
+                res.Close();
 
                 pageHtml = pageHtml.Remove(0, pageHtml.IndexOf("<table width=\"700\" borderColorDark=\"#ffffff\" borderColorLight=\"#008000\" border=\"1\" cellspacing=\"0\" cellpadding=\"1\" align=\"center\">"));
                 pageHtml = pageHtml.Remove(pageHtml.IndexOf("</table>") + 8);
