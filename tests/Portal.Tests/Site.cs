@@ -72,21 +72,39 @@ namespace Portal.Tests
 
         public async Task<string> Get(string path) => await Send(new HttpRequestMessage(HttpMethod.Get, path));
 
-        /// <summary>Opens the page, then posts its form back with the given fields (an Upload value is a file).</summary>
+        /// <summary>Opens the page, then posts its form back as a browser does: the inputs' values, changed by the
+        /// given fields (an Upload value is a file, a null value leaves the field out).</summary>
         public async Task<string> Post(string path, params (string Name, object Value)[] fields)
         {
             string html = await Get(path);
-            MultipartFormDataContent form = new MultipartFormDataContent();
-            foreach (Match hidden in Regex.Matches(html, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+            var values = new Dictionary<string, object>();
+            foreach (Match input in Regex.Matches(html, "<input ([^>]*)>"))
             {
-                if (!fields.Any(f => f.Name == hidden.Groups[1].Value)) form.Add(new StringContent(WebUtility.HtmlDecode(hidden.Groups[2].Value)), hidden.Groups[1].Value);
+                string attributes = input.Groups[1].Value, type = Attribute(attributes, "type"), name = Attribute(attributes, "name");
+                if (name == null || type is "submit" or "image" or "file" || attributes.Contains("disabled=") || (type == "checkbox" && !attributes.Contains("checked="))) continue;
+                values[name] = Attribute(attributes, "value") ?? (type == "checkbox" ? "on" : "");
+            }
+            foreach (Match area in Regex.Matches(html, "<textarea [^>]*name=\"([^\"]*)\"[^>]*>\r?\n?(.*?)</textarea>", RegexOptions.Singleline))
+            {
+                values[area.Groups[1].Value] = WebUtility.HtmlDecode(area.Groups[2].Value);
             }
             foreach ((string name, object value) in fields)
+            {
+                if (value == null) values.Remove(name); else values[name] = value;
+            }
+            MultipartFormDataContent form = new MultipartFormDataContent();
+            foreach ((string name, object value) in values)
             {
                 if (value is Upload upload) form.Add(new ByteArrayContent(upload.Bytes), name, upload.FileName);
                 else form.Add(new StringContent(value.ToString()), name);
             }
             return await Send(new HttpRequestMessage(HttpMethod.Post, path) { Content = form });
+        }
+
+        private static string Attribute(string attributes, string name)
+        {
+            Match match = Regex.Match(attributes, "(?<![-\\w])" + name + "=\"([^\"]*)\"");
+            return match.Success ? WebUtility.HtmlDecode(match.Groups[1].Value) : null;
         }
 
         /// <summary>Posts back a hidden link button, as the row links do after setting the hidden id.</summary>
@@ -106,5 +124,43 @@ namespace Portal.Tests
         }
 
         public static int IdOf(string html, string pattern) => int.Parse(Regex.Match(html, pattern).Groups[1].Value);
+
+        public static readonly Upload Picture = new Upload("pic.png", new byte[] { 0x89, 0x50, 0x4E, 0x47, 1, 2, 3 });
+
+        /// <summary>Adds a sub-column through webadminTypeAdd and returns its id from the column tree.</summary>
+        public async Task<int> NewColumn(int parent, string name)
+        {
+            await Post("webAdmin/webadminTypeAdd.aspx?id=" + parent, ("titlename", name), ("cn_date", "2026-12-01"), ("fuFile", Picture), ("btAdd", "保存"));
+            Assert.Contains("保存成功！", Alerts);
+            return IdOf(await Get("webAdmin/webadmin.aspx?id=1"), "webadmin.aspx\\?id=(\\d+)\">" + name + "<");
+        }
+
+        /// <summary>Adds an article through webadminAdd and returns its id from the column's public list.</summary>
+        public async Task<int> NewArticle(int column, int parent, string title, string date = null)
+        {
+            await Post($"webAdmin/webadminAdd.aspx?id={column}&fatid={parent}", ("titlename", title), ("cn_date", date ?? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), ("ContentEditor$Editor1", "<p>正文" + title + "</p>"), ("btAdd", "保存"));
+            Assert.Equal("webadmin.aspx?id=" + column, Redirect);
+            return IdOf(await Get("BelranexXinWenList.aspx?id=" + column), "BelranexXinWenInfo.aspx\\?id=(\\d+)&amp;typeid=" + column + "\">" + title + "<");
+        }
+
+        /// <summary>Adds a video through webadminAdd and returns its id from the public video list.</summary>
+        public async Task<int> NewVideo(int column, string title, bool shown, DateTime date)
+        {
+            string file = title.Substring(title.Length - 8) + ".wmv";
+            var fields = new List<(string, object)> { ("titlename", title), ("cn_date", date.ToString("yyyy-MM-dd HH:mm:ss")), ("zuozeName", "作者"), ("FileUpload1", new Upload(file, new byte[] { 1, 2, 3 })), ("btAdd", "保存") };
+            if (shown) fields.Add(("ckbutisok", "on"));
+            await Post($"webAdmin/webadminAdd.aspx?id={column}&fatid=9", fields.ToArray());
+            Assert.Contains("保存成功！", Alerts);
+            return IdOf(await Get("BelranexFzspList.aspx"), "VideoInfoPage.aspx\\?id=(\\d+)\">" + title + "<");
+        }
+
+        /// <summary>Leaves a message on the feedback page and returns its id from the message board.</summary>
+        public async Task<int> LeaveMessage(string title)
+        {
+            await Post("FeedbackPage.aspx", ("SubjectBox", title), ("txtnenong", "留言内容" + title), ("txtname", "访客"), ("txtemail", "a@b.c"), ("txtdianhuan", "123"), ("ImageButton1.x", "1"), ("ImageButton1.y", "1"));
+            Assert.Contains("保存成功。", Alerts);
+            Assert.Equal("BelranexFldyList.aspx", Redirect);
+            return IdOf(await Get("BelranexFldyList.aspx"), "BelranexFldyInfo.aspx\\?id=(\\d+)\">" + title + "<");
+        }
     }
 }
