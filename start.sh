@@ -5,7 +5,7 @@ set -e
 ROOT=$(cd "$(dirname "$0")" && pwd)
 PORT=${PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-9000}
-export MONO_IOMAP=all
+export MONO_IOMAP=all PATH="$PATH:/usr/sbin"
 cd "$ROOT"
 [ "${SKIP_BUILD:-}" = 1 ] || dotnet build src/Portal/Portal.csproj -nologo -v q
 DB=src/Portal/App_Data/portal.db

@@ -87,7 +87,7 @@ namespace Portal.webAdmin
         public void LoadReplyForm()
         {
             TitleBox.Text = News.title;
-            cn_date.Value = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+            cn_date.Value = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             TextBox1.Text = News.nenong;
             TextBox2.Text = News.huifuLiuYan;
             
