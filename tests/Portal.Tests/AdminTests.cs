@@ -32,9 +32,12 @@ namespace Portal.Tests
             Browser visitor = new Browser();
             await visitor.Get("webAdmin/webadmin.aspx?id=5");
             Assert.Equal("/webAdmin/WebLogging.aspx?url=/webAdmin/webadmin.aspx?id=5", visitor.Location);
-            string html = await (await Browser.Admin()).Get("webAdmin/webadmin.aspx?id=5");
+            Browser admin = await Browser.Admin();
+            string html = await admin.Get("webAdmin/webadmin.aspx?id=5");
             Assert.Contains("<a href=\"webadmin.aspx?id=1\">通知公告</a>", html);
             Assert.Contains("<a href=\"webadmin.aspx?id=35\">专题链接</a>", html);
+            await admin.Get("webAdmin/webadmin.aspx?id=9");
+            Assert.Contains("请选择类别进行操作", admin.Alerts);
         }
 
         [Fact]
