@@ -79,17 +79,14 @@ namespace PersistenceLayer
         public void Save()
         {
             Dictionary<string, object> values = new Dictionary<string, object>();
+            List<string> columns = new List<string>();
             foreach (System.Reflection.PropertyInfo property in GetType().GetProperties())
             {
                 if (property.CanWrite && property.Name != "id")
                 {
+                    columns.Add(property.Name);
                     values["@" + property.Name] = property.GetValue(this, null);
                 }
-            }
-            List<string> columns = new List<string>();
-            foreach (string key in values.Keys)
-            {
-                columns.Add(key.Substring(1));
             }
             string table = "[" + TableOf(GetType()) + "]";
             string sql = IsPersistent
