@@ -144,7 +144,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public async Task EditItem_SavesTheArticle_AndSendsAMessageToTheReplyPage()
+        public async Task EditItem_SavesTheArticleAndTheVideoAuthor_AndSendsAMessageToTheReplyPage()
         {
             Browser admin = await Browser.Admin();
             int id = await admin.NewArticle(5, 0, Browser.Unique("旧标题"));
@@ -154,6 +154,12 @@ namespace Portal.Tests
             string article = await admin.Get($"BelranexXinWenInfo.aspx?id={id}&typeid=5");
             Assert.Contains("<h2>" + title + "</h2>", article);
             Assert.Contains("<p>新内容</p>", article);
+
+            int column = await admin.NewColumn(9, Browser.Unique("视频栏目"));
+            int video = await admin.NewVideo(column, Browser.Unique("视频"), false, DateTime.Now);
+            await admin.Post($"webAdmin/webadminUpda.aspx?id={video}&typeid={column}", ("zuozeName", "李四"), ("btAdd", "保存"));
+            Assert.Contains("保存成功！", admin.Alerts);
+            Assert.Contains("作者：李四", await admin.Get("VideoInfoPage.aspx?id=" + video));
 
             int message = await new Browser().LeaveMessage(Browser.Unique("留言"));
             await admin.Get($"webAdmin/webadminUpda.aspx?id={message}&typeid=7");

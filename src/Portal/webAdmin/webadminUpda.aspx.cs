@@ -349,6 +349,7 @@ namespace Portal.webAdmin
                     {
                         CurrentInfo.pritureSrc = "fzsp/" + file;
                     }
+                    CurrentInfo.zuozeName = zuozeName.Text.Trim();
 
                     if (ckbutisok.Checked == true)
                     {
