@@ -46,7 +46,8 @@ namespace belnonex
                 if (_new == null && _ID > 0)
                 {
                     _new = typeInfoEntityAction.RetrieveAtypeInfoEntity(_ID);
-                    _new.Save();
+                    if (_new != null)
+                        _new.Save();
                 }
                 if (_new == null)
                 {

@@ -57,7 +57,8 @@ namespace belnonex
                 if (_new == null && _ID > 0)
                 {
                     _new = BusinessEntity.typeInfoEntityAction.RetrieveAtypeInfoEntity(_ID);
-                    _new.Save();
+                    if (_new != null)
+                        _new.Save();
                 }
                 if (_new == null)
                 {

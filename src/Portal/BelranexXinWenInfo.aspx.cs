@@ -62,10 +62,11 @@ namespace belnonex
         {
             get
             {
-                if (_type == null && _ID > 0)
+                if (_type == null && _typeID > 0)
                 {
                     _type = typeEntityAction.RetrieveAtypeEntity(_typeID);
-                    _type.Save();
+                    if (_type != null)
+                        _type.Save();
                 }
 
                 if (_type == null)
@@ -85,7 +86,8 @@ namespace belnonex
                 if (_new == null && _ID > 0)
                 {
                     _new = typeInfoEntityAction.RetrieveAtypeInfoEntity(_ID);
-                    _new.Save();
+                    if (_new != null)
+                        _new.Save();
                 }
 
                 if (_new == null)

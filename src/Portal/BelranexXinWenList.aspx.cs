@@ -55,7 +55,8 @@ namespace belnonex
                 if (_new == null && _ID > 0)
                 {
                     _new = typeEntityAction.RetrieveAtypeEntity(_ID);
-                    _new.Save();
+                    if (_new != null)
+                        _new.Save();
                 }
                 if (_new == null)
                 {

@@ -74,7 +74,9 @@ namespace belnonex
                 entity.Save();
             }
             catch (Exception)
-            {}
+            {
+                Alert("保存失败。"); return;
+            }
             AlertRedirect("保存成功。", "BelranexFldyList.aspx");
             #endregion
         }

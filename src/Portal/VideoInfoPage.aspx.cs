@@ -44,8 +44,11 @@ namespace belnonex
                 if (_new == null && _ID > 0)
                 {
                     _new = typeInfoEntityAction.RetrieveAtypeInfoEntity(_ID);
-                    _new.clicksum += 1;
-                    _new.Save();
+                    if (_new != null)
+                    {
+                        _new.clicksum += 1;
+                        _new.Save();
+                    }
                 }
 
                 if (_new == null)

@@ -24,6 +24,10 @@ namespace Portal.Tests
             Assert.StartsWith("/webAdmin/WebLogging.aspx?url=", browser.Location);
             await browser.Post(browser.Location, ("txtName", "admin"), ("txtPwd", "admin888"), ("btnLogin", "登录"));
             Assert.Equal("/webAdmin/webadminUpda.aspx?id=1&typeid=5", browser.Location);
+
+            browser = new Browser();
+            await browser.Post("webAdmin/WebLogging.aspx?url=http://127.0.0.1:8081/JiXi.htm", ("txtName", "admin"), ("txtPwd", "admin888"), ("btnLogin", "登录"));
+            Assert.Equal("/webAdmin/webadmin.aspx", browser.Location);
         }
 
         [Fact]
@@ -64,6 +68,9 @@ namespace Portal.Tests
             Assert.Contains("删除成功。", admin.Alerts);
             Assert.DoesNotContain("条目" + column + "-1<", admin.Html);
             Assert.Contains("第 1 页 / 共 1 页", admin.Html);
+
+            await admin.Get("webAdmin/webadmin.aspx?id=999999999");
+            Assert.Contains("未获取到相应信息!", admin.Alerts);
         }
 
         [Fact]
@@ -85,6 +92,8 @@ namespace Portal.Tests
             string title = Browser.Unique("图片新闻");
             await admin.Post("webAdmin/webadminAdd.aspx?id=4&fatid=0", ("titlename", title), ("cn_date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), ("ContentEditor$Editor1", "图片说明"), ("btAdd", "保存"));
             Assert.Contains("图片不能为空", admin.Alerts);
+            await admin.Post("webAdmin/webadminAdd.aspx?id=4&fatid=0", ("titlename", title), ("cn_date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), ("ContentEditor$Editor1", "图片说明"), ("fuFile", Browser.Text), ("btAdd", "保存"));
+            Assert.Contains("文件格式不正确。", admin.Alerts);
             await admin.Post("webAdmin/webadminAdd.aspx?id=4&fatid=0", ("titlename", title), ("cn_date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), ("ContentEditor$Editor1", "图片说明"), ("fuFile", Browser.Picture), ("btAdd", "保存"));
             Assert.Contains("保存成功！", admin.Alerts);
 
@@ -125,6 +134,8 @@ namespace Portal.Tests
             string special = Browser.Unique("专题");
             await admin.Post("webAdmin/webadminAdd.aspx?id=35&fatid=3", ("titlename", special), ("cn_date", DateTime.Now.AddYears(60).ToString("yyyy-MM-dd HH:mm:ss")), ("txtaddess", "http://example.org/" + special), ("ckbutisok", "on"), ("btAdd", "保存"));
             Assert.Contains("图片不能为空", admin.Alerts);
+            await admin.Post("webAdmin/webadminAdd.aspx?id=35&fatid=3", ("titlename", special), ("cn_date", DateTime.Now.AddYears(60).ToString("yyyy-MM-dd HH:mm:ss")), ("txtaddess", "http://example.org/" + special), ("fuFile", Browser.Text), ("ckbutisok", "on"), ("btAdd", "保存"));
+            Assert.Contains("文件格式不正确。", admin.Alerts);
             await admin.Post("webAdmin/webadminAdd.aspx?id=35&fatid=3", ("titlename", special), ("cn_date", DateTime.Now.AddYears(60).ToString("yyyy-MM-dd HH:mm:ss")), ("txtaddess", "http://example.org/" + special), ("fuFile", Browser.Picture), ("ckbutisok", "on"), ("btAdd", "保存"));
             Assert.Matches("<a href=\"http://example.org/" + special + "\"><img src=\"tpxwimage/[^\"]+\" alt=\"" + special + "\"", await admin.Get("index.aspx"));
         }
@@ -161,6 +172,12 @@ namespace Portal.Tests
             Assert.Contains("保存成功！", admin.Alerts);
             Assert.Contains("作者：李四", await admin.Get("VideoInfoPage.aspx?id=" + video));
 
+            string special = Browser.Unique("专题");
+            await admin.Post("webAdmin/webadminAdd.aspx?id=35&fatid=3", ("titlename", special), ("cn_date", "2026-12-01"), ("txtaddess", "http://example.org/"), ("fuFile", Browser.Picture), ("btAdd", "保存"));
+            int link = Browser.IdOf(await admin.Get("BelranexSouSuo.aspx?titleName=" + special), "id=(\\d+)\">" + special);
+            await admin.Post($"webAdmin/webadminUpda.aspx?id={link}&typeid=35", ("fuFile", Browser.Text), ("btAdd", "保存"));
+            Assert.Contains("文件格式不正确。", admin.Alerts);
+
             int message = await new Browser().LeaveMessage(Browser.Unique("留言"));
             await admin.Get($"webAdmin/webadminUpda.aspx?id={message}&typeid=7");
             Assert.Equal($"/webAdmin/fzdyHF.aspx?id={message}&typeid=7", admin.Location);
@@ -172,6 +189,8 @@ namespace Portal.Tests
             string title = Browser.Unique("求助");
             int message = await new Browser().LeaveMessage(title);
             Browser admin = await Browser.Admin();
+            await admin.Get("webAdmin/fzdyHF.aspx?id=999999999&typeid=7");
+            Assert.Contains("未获取到相应信息!", admin.Alerts);
             string page = $"webAdmin/fzdyHF.aspx?id={message}&typeid=7";
             Assert.Contains("value=\"" + title + "\"", await admin.Get(page));
             await admin.Post(page, ("TitleBox", title), ("ReplierBox", ""), ("TextBox1", "留言内容"), ("TextBox2", "答复"), ("btAdd", "回复"));
@@ -190,6 +209,8 @@ namespace Portal.Tests
             Browser admin = await Browser.Admin();
             await admin.Post("webAdmin/webadminTypeAdd.aspx?id=3", ("titlename", "无图"), ("cn_date", "2026-12-01"), ("btAdd", "保存"));
             Assert.Contains("图片不能为空", admin.Alerts);
+            await admin.Post("webAdmin/webadminTypeAdd.aspx?id=3", ("titlename", "坏图"), ("cn_date", "2026-12-01"), ("fuFile", Browser.Text), ("btAdd", "保存"));
+            Assert.Contains("文件格式不正确。", admin.Alerts);
             string name = Browser.Unique("专题栏目");
             int id = await admin.NewColumn(3, name);
             Assert.Contains($"<a href=\"webadminTypeUpda.aspx?id={id}\">{name}</a>", await admin.Get("webAdmin/webadmin.aspx?id=3"));
@@ -205,6 +226,8 @@ namespace Portal.Tests
         {
             Browser admin = await Browser.Admin();
             int id = await admin.NewColumn(3, Browser.Unique("旧栏目"));
+            await admin.Post("webAdmin/webadminTypeUpda.aspx?id=" + id, ("fuFile", Browser.Text), ("btAdd", "保存"));
+            Assert.Contains("文件格式不正确。", admin.Alerts);
             string name = Browser.Unique("新栏目");
             await admin.Post("webAdmin/webadminTypeUpda.aspx?id=" + id, ("titlename", name), ("cn_date", "2026-12-03"), ("btAdd", "保存"));
             Assert.Contains("保存成功！", admin.Alerts);

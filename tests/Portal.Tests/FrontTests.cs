@@ -47,6 +47,8 @@ namespace Portal.Tests
             string page2 = await visitor.PostBack("BelranexXinWenList.aspx?id=" + column, "PageControl1$NextButton");
             Assert.Contains($"文章{column}-1<", page2);
             Assert.DoesNotContain($"文章{column}-21<", page2);
+            await visitor.Get("BelranexXinWenList.aspx?id=999999999");
+            Assert.Contains("未获取到相应信息!", visitor.Alerts);
         }
 
         [Fact]
@@ -82,6 +84,8 @@ namespace Portal.Tests
             Assert.Contains($"<a href=\"VideoInfoPage.aspx?id={id}\">{title}</a>", await visitor.Get("BelranexFzspList.aspx"));
             Assert.Contains("点击：1<", await visitor.Get("VideoInfoPage.aspx?id=" + id));
             Assert.Contains("点击：2<", await visitor.Get("VideoInfoPage.aspx?id=" + id));
+            await visitor.Get("VideoInfoPage.aspx?id=999999999");
+            Assert.Contains("未获取到相应信息!", visitor.Alerts);
         }
 
         [Fact]

@@ -126,6 +126,7 @@ namespace Portal.Tests
         public static int IdOf(string html, string pattern) => int.Parse(Regex.Match(html, pattern).Groups[1].Value);
 
         public static readonly Upload Picture = new Upload("pic.png", new byte[] { 0x89, 0x50, 0x4E, 0x47, 1, 2, 3 });
+        public static readonly Upload Text = new Upload("pic.txt", new byte[] { 1, 2, 3 });
 
         /// <summary>Adds a sub-column through webadminTypeAdd and returns its id from the column tree.</summary>
         public async Task<int> NewColumn(int parent, string name)

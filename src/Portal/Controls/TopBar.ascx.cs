@@ -41,12 +41,14 @@ namespace Portal.Controls
             try
             {
                 System.Net.WebRequest wr = System.Net.WebRequest.Create(url);
-                System.Net.WebResponse res = wr.GetResponse();
-                System.IO.Stream receiveStream = res.GetResponseStream();
-                System.Text.Encoding code = System.Text.Encoding.GetEncoding("gb2312");
-                System.IO.StreamReader sr = new System.IO.StreamReader(receiveStream, code);
-                pageHtml = sr.ReadToEnd();
-                res.Close();
+                using (System.Net.WebResponse res = wr.GetResponse())
+                {
+                    System.IO.Stream receiveStream = res.GetResponseStream();
+                    System.Text.Encoding code = System.Text.Encoding.GetEncoding("gb2312");
+                    System.IO.StreamReader sr = new System.IO.StreamReader(receiveStream, code);
+                    pageHtml = sr.ReadToEnd();
+                    res.Close();
+                }
 
                 pageHtml = pageHtml.Remove(0, pageHtml.IndexOf("<table width=\"700\" borderColorDark=\"#ffffff\" borderColorLight=\"#008000\" border=\"1\" cellspacing=\"0\" cellpadding=\"1\" align=\"center\">"));
                 pageHtml = pageHtml.Remove(pageHtml.IndexOf("</table>") + 8);
@@ -62,6 +64,8 @@ namespace Portal.Controls
                 //替换成绝对路径
                 td1 = td1.Replace("<img src=\"/image/", "<img style=\"width:20px; height:20px; margin-top:-2px; \" src=\"images/Weather/");
                 td1 = td1.Replace("<br/>", "");
+                //除天气图标外按文本输出
+                td1 = System.Text.RegularExpressions.Regex.Replace(HttpUtility.HtmlEncode(td1), "(&lt;img style=&quot;width:20px; height:20px; margin-top:-2px; &quot; src=&quot;images/Weather/[\\w.]+&quot;)\\s*/?&gt;", m => HttpUtility.HtmlDecode(m.Groups[1].Value) + " />");
 
                 //气温
                 string td2 = pageHtml.Remove(0, pageHtml.IndexOf("气温") + 13);
@@ -72,7 +76,7 @@ namespace Portal.Controls
                 td3 = td3.Remove(td3.IndexOf("</td>"));
 
                 //合并
-                pageHtml = td1 + td2 + "&nbsp;&nbsp;" + td3;
+                pageHtml = td1 + HttpUtility.HtmlEncode(td2) + "&nbsp;&nbsp;" + HttpUtility.HtmlEncode(td3);
 
                 weather.InnerHtml = pageHtml;
             }
@@ -83,7 +87,7 @@ namespace Portal.Controls
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            Response.Redirect("BelranexSouSuo.aspx?titleName=" + SearchTextBox.Text.Trim());
+            Response.Redirect("BelranexSouSuo.aspx?titleName=" + Server.UrlEncode(SearchTextBox.Text.Trim()));
         }
     }
 }

@@ -44,7 +44,8 @@ namespace Portal.webAdmin
                 if (_new == null && _ID > 0)
                 {
                     _new = foolBarEntityAction.RetrieveAfoolBarEntity(_ID);
-                    _new.Save();
+                    if (_new != null)
+                        _new.Save();
                 }
 
                 if (_new == null)

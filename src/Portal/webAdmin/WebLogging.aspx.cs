@@ -39,7 +39,7 @@ namespace Portal.webAdmin
             if (ent != null && ent.IsPersistent)
             {
                 Session["name"] = ent.name;
-                if (URL != string.Empty)
+                if (URL.StartsWith("/") && !URL.StartsWith("//") && !URL.StartsWith("/\\"))
                 {
                     Response.Redirect(URL);
                 }

@@ -66,7 +66,8 @@ namespace Portal.webAdmin
 
 
                     _new = typeInfoEntityAction.RetrieveAtypeInfoEntity(_ID);
-                    _new.Save();
+                    if (_new != null)
+                        _new.Save();
 
                 }
                 //判断数据加载是否成功 防止内容为空

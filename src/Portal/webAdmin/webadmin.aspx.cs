@@ -46,7 +46,8 @@ namespace Portal.webAdmin
                 if (_new == null && _ID > 0)
                 {
                     _new = typeEntityAction.RetrieveAtypeEntity(_ID);
-                    _new.Save();
+                    if (_new != null)
+                        _new.Save();
                 }
 
                 if (_new == null)

@@ -150,7 +150,12 @@ namespace Portal.webAdmin
                 }
                 //文件预览
                 path = string.Empty;
-                path = UpLoadFile(fuFile, (10485760), string.Empty, out path, "gif", "jpg", "jepg", "png");
+                string msg;
+                path = UpLoadFile(fuFile, (10485760), string.Empty, out msg, "gif", "jpg", "jpeg", "png");
+                if (path == string.Empty)
+                {
+                    Alert(msg); return;
+                }
                 res.title = titlename.Text.Trim();
                 res.typeid = _ID;
                 res.pritureSrc = path;
@@ -239,10 +244,15 @@ namespace Portal.webAdmin
                 if (_ID == 4)
                 {
                     path = string.Empty;
-                    path = UpLoadFile(fuFile, (10485760), string.Empty, out path, "gif", "jpg", "jepg", "png");
+                    string msg;
+                    path = UpLoadFile(fuFile, (10485760), string.Empty, out msg, "gif", "jpg", "jpeg", "png");
                     if (fuFile.FileName == "")
                     {
                         Alert("图片不能为空"); return;
+                    }
+                    if (path == string.Empty)
+                    {
+                        Alert(msg); return;
                     }
                     res.pritureSrc = path;
                 }

@@ -93,7 +93,7 @@ namespace Portal.webAdmin
             #endregion
 
             string time = string.Empty;
-            string path =UpLoadFile(fuFile, (10485760), string.Empty, out time, "gif", "jpg", "jepg", "png");
+            string path =UpLoadFile(fuFile, (10485760), string.Empty, out time, "gif", "jpg", "jpeg", "png");
 
             #region //添加操作
             BusinessEntity.typeEntity en = new BusinessEntity.typeEntity();
@@ -103,6 +103,11 @@ namespace Portal.webAdmin
 
             if(_ID!=9)
             {
+            if (path == string.Empty)
+            {
+                Alert(time);
+                return;
+            }
             en.typeimage = path;
             }
 

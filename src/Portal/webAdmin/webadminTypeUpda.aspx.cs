@@ -52,7 +52,8 @@ namespace Portal.webAdmin
                 if (_newinfo == null && _ID > 0)
                 {
                     _newinfo = typeEntityAction.RetrieveAtypeEntity(_ID);
-                    _newinfo.Save();
+                    if (_newinfo != null)
+                        _newinfo.Save();
                 }
                 if (_newinfo == null)
                 {
@@ -104,7 +105,11 @@ namespace Portal.webAdmin
                 {
                     if (this.fuFile.FileName != "")
                     {
-
+                        if (url == string.Empty)
+                        {
+                            this.Alert(msg);
+                            return;
+                        }
                         CurrentContent.typeimage = url;
                     }
                    

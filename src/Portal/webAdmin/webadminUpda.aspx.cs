@@ -58,7 +58,7 @@ namespace Portal.webAdmin
             get
             {
                 _id = CommonMethod.ConvertToInt(Request["id"], 0);
-                if (_typeid == 0)
+                if (_id == 0)
                 {
                     Response.Write("<script>alert('未获取到相应信息的索引!');window.history.go(-1);</script>");
                     Response.End();
@@ -79,7 +79,8 @@ namespace Portal.webAdmin
 
 
                     _newinfo = typeInfoEntityAction.RetrieveAtypeInfoEntity(_ID);
-                    _newinfo.Save();
+                    if (_newinfo != null)
+                        _newinfo.Save();
                 }
                 if (_newinfo == null)
                 {
@@ -102,7 +103,8 @@ namespace Portal.webAdmin
                 {
 
                     _new = typeEntityAction.RetrieveAtypeEntity(_TypeID);
-                    _new.Save();
+                    if (_new != null)
+                        _new.Save();
 
                 }
                 //判断数据加载是否成功 防止内容为空
@@ -235,7 +237,7 @@ namespace Portal.webAdmin
 
                 //判断上传情况
                 string msg = string.Empty;
-                string PritureFile = UpLoadFile(fuFile, 10485760, string.Empty, out msg, "gif", "jpg", "jepg","png");
+                string PritureFile = UpLoadFile(fuFile, 10485760, string.Empty, out msg, "gif", "jpg", "jpeg","png");
 
               
                
@@ -246,6 +248,11 @@ namespace Portal.webAdmin
                 CurrentInfo.typeid = _TypeID;
                 if (fuFile.FileName != "")
                 {
+                    if (PritureFile == string.Empty)
+                    {
+                        Alert(msg);
+                        return;
+                    }
                     CurrentInfo.pritureSrc = PritureFile;
                 }
                 CurrentInfo.nenong = txtaddess.Text.Trim();
@@ -334,7 +341,7 @@ namespace Portal.webAdmin
                             DirectoryInfo ss = new DirectoryInfo(Server.MapPath("../fzsp/"));
                             FileInfo[] s = ss.GetFiles();
                             // 新名字 = 数量+文件名称
-                            file = (s.Length + 1).ToString() + str_filenameExten.Substring(str_filenameExten.LastIndexOf("\\") + 1);
+                            file = (s.Length + 1).ToString() + Path.GetFileName(str_filenameExten.Substring(str_filenameExten.LastIndexOf("\\") + 1));
                             FileUpload1.PostedFile.SaveAs(Server.MapPath("../fzsp/" + file));
                         }
                         else
@@ -368,10 +375,15 @@ namespace Portal.webAdmin
                 {
                     //判断上传情况
                     string msg = string.Empty;
-                    string PritureFile = UpLoadFile(fuFile, 10485760, string.Empty, out msg, "gif", "jpg", "jepg", "png");
+                    string PritureFile = UpLoadFile(fuFile, 10485760, string.Empty, out msg, "gif", "jpg", "jpeg", "png");
 
                     if (fuFile.FileName != "")
                     {
+                        if (PritureFile == string.Empty)
+                        {
+                            Alert(msg);
+                            return;
+                        }
                         CurrentInfo.pritureSrc = PritureFile;
                     }
 
