@@ -90,11 +90,12 @@ namespace Portal.Tests
         {
             Browser admin = await Browser.Admin();
             string title = Browser.Unique("图片新闻");
-            await admin.Post("webAdmin/webadminAdd.aspx?id=4&fatid=0", ("titlename", title), ("cn_date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), ("ContentEditor$Editor1", "图片说明"), ("btAdd", "保存"));
+            Task<string> AddPhoto(Upload picture) => admin.Post("webAdmin/webadminAdd.aspx?id=4&fatid=0", ("titlename", title), ("cn_date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), ("ContentEditor$Editor1", "图片说明"), ("fuFile", picture), ("btAdd", "保存"));
+            await AddPhoto(null);
             Assert.Contains("图片不能为空", admin.Alerts);
-            await admin.Post("webAdmin/webadminAdd.aspx?id=4&fatid=0", ("titlename", title), ("cn_date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), ("ContentEditor$Editor1", "图片说明"), ("fuFile", Browser.Text), ("btAdd", "保存"));
+            await AddPhoto(Browser.Text);
             Assert.Contains("文件格式不正确。", admin.Alerts);
-            await admin.Post("webAdmin/webadminAdd.aspx?id=4&fatid=0", ("titlename", title), ("cn_date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), ("ContentEditor$Editor1", "图片说明"), ("fuFile", Browser.Picture), ("btAdd", "保存"));
+            await AddPhoto(Browser.Picture);
             Assert.Contains("保存成功！", admin.Alerts);
 
             string picture = Regex.Match(await admin.Get("index.aspx"), "<img src=\"([^\"]+)\" alt=\"" + title + "\"").Groups[1].Value;
@@ -132,11 +133,12 @@ namespace Portal.Tests
             Assert.Contains("value=\"http://example.org/" + title + "\"", await admin.Get($"webAdmin/webadminUpda.aspx?id={id}&typeid={column}"));
 
             string special = Browser.Unique("专题");
-            await admin.Post("webAdmin/webadminAdd.aspx?id=35&fatid=3", ("titlename", special), ("cn_date", DateTime.Now.AddYears(60).ToString("yyyy-MM-dd HH:mm:ss")), ("txtaddess", "http://example.org/" + special), ("ckbutisok", "on"), ("btAdd", "保存"));
+            Task<string> AddSpecial(Upload picture) => admin.Post("webAdmin/webadminAdd.aspx?id=35&fatid=3", ("titlename", special), ("cn_date", DateTime.Now.AddYears(60).ToString("yyyy-MM-dd HH:mm:ss")), ("txtaddess", "http://example.org/" + special), ("ckbutisok", "on"), ("fuFile", picture), ("btAdd", "保存"));
+            await AddSpecial(null);
             Assert.Contains("图片不能为空", admin.Alerts);
-            await admin.Post("webAdmin/webadminAdd.aspx?id=35&fatid=3", ("titlename", special), ("cn_date", DateTime.Now.AddYears(60).ToString("yyyy-MM-dd HH:mm:ss")), ("txtaddess", "http://example.org/" + special), ("fuFile", Browser.Text), ("ckbutisok", "on"), ("btAdd", "保存"));
+            await AddSpecial(Browser.Text);
             Assert.Contains("文件格式不正确。", admin.Alerts);
-            await admin.Post("webAdmin/webadminAdd.aspx?id=35&fatid=3", ("titlename", special), ("cn_date", DateTime.Now.AddYears(60).ToString("yyyy-MM-dd HH:mm:ss")), ("txtaddess", "http://example.org/" + special), ("fuFile", Browser.Picture), ("ckbutisok", "on"), ("btAdd", "保存"));
+            await AddSpecial(Browser.Picture);
             Assert.Matches("<a href=\"http://example.org/" + special + "\"><img src=\"tpxwimage/[^\"]+\" alt=\"" + special + "\"", await admin.Get("index.aspx"));
         }
 

@@ -47,7 +47,6 @@ namespace Portal.Controls
                     System.Text.Encoding code = System.Text.Encoding.GetEncoding("gb2312");
                     System.IO.StreamReader sr = new System.IO.StreamReader(receiveStream, code);
                     pageHtml = sr.ReadToEnd();
-                    res.Close();
                 }
 
                 pageHtml = pageHtml.Remove(0, pageHtml.IndexOf("<table width=\"700\" borderColorDark=\"#ffffff\" borderColorLight=\"#008000\" border=\"1\" cellspacing=\"0\" cellpadding=\"1\" align=\"center\">"));
