@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="webWzszList.aspx.cs" Inherits="Portal.webAdmin.webW" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="webWzszList.aspx.cs" Inherits="Portal.webAdmin.webWzszList" %>
 <%@ Register Src="~/Controls/webadminLeft.ascx" TagName="webadminLeft" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>

@@ -11,7 +11,7 @@ using BusinessEntity;
 
 namespace Portal.webAdmin
 {
-    public partial class webW : System.Web.UI.Page
+    public partial class webWzszList : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -1,6 +1,6 @@
 namespace Portal.webAdmin
 {
-    public partial class webW
+    public partial class webWzszList
     {
         protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
 

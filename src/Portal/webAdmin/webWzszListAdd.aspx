@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="webWzszListAdd.aspx.cs" Inherits="Portal.webAdmin.ArticleAddPage" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="webWzszListAdd.aspx.cs" Inherits="Portal.webAdmin.webWzszListAdd" %>
 <%@ Register Src="~/Controls/webadminLeft.ascx" TagName="webadminLeft" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>

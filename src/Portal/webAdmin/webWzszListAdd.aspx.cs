@@ -12,7 +12,7 @@ using Portal.Controls;
 
 namespace Portal.webAdmin
 {
-    public class ArticleAddPage : System.Web.UI.Page
+    public class webWzszListAdd : System.Web.UI.Page
     {
         protected HtmlHead Head1;
         protected HtmlForm form1;
