@@ -13,14 +13,14 @@
             <ItemTemplate><p><a href="BelranexXinWenInfo.aspx?id=<%# Eval("id") %>&amp;typeid=<%# Eval("typeid") %>"><%# Eval("title") %></a> <%# Eval("time1", "{0:MM-dd}") %></p></ItemTemplate>
         </asp:Repeater></div>
     <div class="box"><h4><a href="BelranexXinWenList.aspx?id=2">风范先锋</a></h4>
-        <asp:Repeater ID="SafetyNewsList" runat="server">
+        <asp:Repeater ID="PioneerNewsList" runat="server">
             <ItemTemplate><p><a href="BelranexXinWenInfo.aspx?id=<%# Eval("id") %>&amp;typeid=<%# Eval("typeid") %>"><%# Eval("title") %></a> <%# Eval("time1", "{0:MM-dd}") %></p></ItemTemplate>
         </asp:Repeater></div>
     <div class="box"><h4>专题片风采</h4>
         <asp:Repeater ID="CategoryList" runat="server">
             <ItemTemplate><p><a href="BelranexXinWenList.aspx?id=<%# Eval("id") %>"><img src="<%# Eval("typeimage") %>" alt="<%# Eval("typename") %>" width="120" height="60" /><%# Eval("typename") %></a></p></ItemTemplate>
         </asp:Repeater>
-        <asp:Repeater ID="RegulationList" runat="server">
+        <asp:Repeater ID="SpecialTopicLinkList" runat="server">
             <ItemTemplate><p><a href="<%# Eval("nenong") %>"><img src="<%# Eval("pritureSrc") %>" alt="<%# Eval("title") %>" width="120" height="60" /></a></p></ItemTemplate>
         </asp:Repeater></div>
     <div class="box"><h4><a href="BelranexXinWenList.aspx?id=4">图片新闻</a></h4>
@@ -33,7 +33,7 @@
             <ItemTemplate><p><a href="BelranexXinWenInfo.aspx?id=<%# Eval("id") %>&amp;typeid=<%# Eval("typeid") %>"><%# Eval("title") %></a> <%# Eval("time1", "{0:MM-dd}") %></p></ItemTemplate>
         </asp:Repeater></div>
     <div class="box"><h4><a href="BelranexXinWenList.aspx?id=14">理论文章</a></h4>
-        <asp:Repeater ID="LinksList" runat="server">
+        <asp:Repeater ID="TheoryArticleList" runat="server">
             <ItemTemplate><p><a href="BelranexXinWenInfo.aspx?id=<%# Eval("id") %>&amp;typeid=<%# Eval("typeid") %>"><%# Eval("title") %></a> <%# Eval("time1", "{0:MM-dd}") %></p></ItemTemplate>
         </asp:Repeater></div>
     <div class="box"><h4><a href="BelranexXinWenList.aspx?id=15">党参论改</a></h4>

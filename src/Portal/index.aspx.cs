@@ -18,17 +18,17 @@ namespace belnonex
             if (!Page.IsPostBack)
             {
                 BindNoticeList();
-                BindSafetyNews();
+                BindPioneerNews();
                 BindCategories();
                 BindPhotoNews();
                 BindWorkNews();
-                BindLinks();
+                BindTheoryArticles();
                 BindReports();
                 BindExperiences();
                 fldyDT();
                 BindCaseStudies();
-                BindFeaturedPicture();
-                BindRegulations();
+                BindFeaturedVideo();
+                BindSpecialTopicLink();
             }
         }
 
@@ -44,14 +44,14 @@ namespace belnonex
         }
 
         //风范先锋
-        public void BindSafetyNews()
+        public void BindPioneerNews()
         {
             string sql = "select top 4 * from  typeInfo where typeid=2 ORDER BY time1 DESC";
 
             DataTable dt = PersistenceLayer.Query.ProcessSql(sql, "data");
 
-            SafetyNewsList.DataSource = dt;
-            SafetyNewsList.DataBind();
+            PioneerNewsList.DataSource = dt;
+            PioneerNewsList.DataBind();
         }
 
         //专题片风采
@@ -87,14 +87,14 @@ namespace belnonex
             WorkNewsList.DataBind();
         }
         //理论文章
-        public void BindLinks()
+        public void BindTheoryArticles()
         {
             string sql = "select top 8 * from  typeInfo where typeid=14 ORDER BY time1 DESC";
 
             DataTable dt = PersistenceLayer.Query.ProcessSql(sql, "data");
 
-            LinksList.DataSource = dt;
-            LinksList.DataBind();
+            TheoryArticleList.DataSource = dt;
+            TheoryArticleList.DataBind();
         }
         //党参论改
         public void BindReports()
@@ -141,7 +141,7 @@ namespace belnonex
         }
 
         //风范视频
-        public void BindFeaturedPicture()
+        public void BindFeaturedVideo()
         {
             string sql = "select top 1 * from typeInfo where typeid in (select id from type where fatid=9) and isok<>0 ORDER BY time1 DESC";
 
@@ -169,14 +169,14 @@ namespace belnonex
 
         }
 
-        public void BindRegulations()
+        public void BindSpecialTopicLink()
         {
             string sql = "select top 1 * from  typeInfo where typeid=35 and isok<>0 ORDER BY time1 DESC";
 
             DataTable dt = PersistenceLayer.Query.ProcessSql(sql, "data");
 
-            RegulationList.DataSource = dt;
-            RegulationList.DataBind();
+            SpecialTopicLinkList.DataSource = dt;
+            SpecialTopicLinkList.DataBind();
         }
     }
 }

@@ -10,11 +10,11 @@ namespace belnonex
 
         protected global::System.Web.UI.WebControls.Repeater NoticeList;
 
-        protected global::System.Web.UI.WebControls.Repeater SafetyNewsList;
+        protected global::System.Web.UI.WebControls.Repeater PioneerNewsList;
 
         protected global::System.Web.UI.WebControls.Repeater CategoryList;
 
-        protected global::System.Web.UI.WebControls.Repeater RegulationList;
+        protected global::System.Web.UI.WebControls.Repeater SpecialTopicLinkList;
 
         protected global::Portal.Controls.newpriture Newpriture1;
 
@@ -22,7 +22,7 @@ namespace belnonex
 
         protected global::System.Web.UI.WebControls.Repeater WorkNewsList;
 
-        protected global::System.Web.UI.WebControls.Repeater LinksList;
+        protected global::System.Web.UI.WebControls.Repeater TheoryArticleList;
 
         protected global::System.Web.UI.WebControls.Repeater ReportList;
 
