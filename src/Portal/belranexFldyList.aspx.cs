@@ -33,12 +33,12 @@ namespace belnonex
         {
             string sql = "select  * from  typeInfo where typeid=7 ORDER BY time1 DESC";
             DataTable dt = PersistenceLayer.Query.ProcessSql(sql, "data");
-            PagedDataSource plsite = new PagedDataSource();
-            plsite.DataSource = dt.DefaultView;
-            plsite.AllowPaging = true;
-            plsite.PageSize = 20;
-            PageControl1.DataSource = plsite;
-            ArticleRepeater.DataSource = plsite;
+            PagedDataSource pds = new PagedDataSource();
+            pds.DataSource = dt.DefaultView;
+            pds.AllowPaging = true;
+            pds.PageSize = 20;
+            PageControl1.DataSource = pds;
+            ArticleRepeater.DataSource = pds;
             ArticleRepeater.DataBind();
         }
 

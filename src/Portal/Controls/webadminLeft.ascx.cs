@@ -42,11 +42,11 @@ namespace Portal.Controls
         {
             string id = ((HiddenField)e.Item.FindControl("coid")).Value;
             int fatid = CommonMethod.ConvertToInt(id, 0);
-            Repeater dla = (Repeater)e.Item.FindControl("Repeater1");
+            Repeater subRepeater = (Repeater)e.Item.FindControl("Repeater1");
             string sql = "SELECT id, fatid, typename, typeimage, [time], remark FROM type WHERE (fatid = " + fatid + ")";
             DataTable dt = PersistenceLayer.Query.ProcessSql(sql, "data");
-            dla.DataSource = dt;
-            dla.DataBind();
+            subRepeater.DataSource = dt;
+            subRepeater.DataBind();
         }
     }
 }

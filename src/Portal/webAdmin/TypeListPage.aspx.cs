@@ -76,10 +76,10 @@ namespace Portal.webAdmin
         {
             //will delete 提交
             int iId = CommonMethod.ConvertToInt(hfId.Value, 0);
-            typeInfoEntity type = typeInfoEntityAction.RetrieveAtypeInfoEntity(iId);
-            if (type != null && type.IsPersistent)
+            typeInfoEntity info = typeInfoEntityAction.RetrieveAtypeInfoEntity(iId);
+            if (info != null && info.IsPersistent)
             {
-                type.Delete();
+                info.Delete();
                 Alert("删除成功。");
 
             }
@@ -107,13 +107,13 @@ namespace Portal.webAdmin
 
             string typeid = ((HiddenField)e.Item.FindControl("coid")).Value;
 
-            Repeater repater = ((Repeater)e.Item.FindControl("Repeater1"));
+            Repeater subRepeater = ((Repeater)e.Item.FindControl("Repeater1"));
             string sql;
 
             sql = "SELECT id, fatid, typename, typeimage, [time], remark FROM type WHERE (fatid = " + CommonMethod.ConvertToInt(typeid, 0) + ")";
             DataTable dt = Query.ProcessSql(sql, "data");
-            repater.DataSource = dt;
-            repater.DataBind();
+            subRepeater.DataSource = dt;
+            subRepeater.DataBind();
 
         }
     }

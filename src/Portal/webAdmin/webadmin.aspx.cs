@@ -191,10 +191,10 @@ namespace Portal.webAdmin
         {
             //will delete 提交
             int iId = CommonMethod.ConvertToInt(hfId.Value, 0);
-            typeInfoEntity type = typeInfoEntityAction.RetrieveAtypeInfoEntity(iId);
-            if (type != null && type.IsPersistent)
+            typeInfoEntity info = typeInfoEntityAction.RetrieveAtypeInfoEntity(iId);
+            if (info != null && info.IsPersistent)
             {
-                type.Delete();
+                info.Delete();
                 Alert("删除成功。");
 
             }

@@ -125,14 +125,14 @@ namespace Portal.webAdmin
         /// </summary>
         protected void btAdd_Click(object sender, EventArgs e)
         {
-            BusinessEntity.typeInfoEntity res = new BusinessEntity.typeInfoEntity();
+            BusinessEntity.typeInfoEntity entity = new BusinessEntity.typeInfoEntity();
             // 操作
             string path;
             bool isexist;
             string[] ext;
             string file;
-            DirectoryInfo TheFolder;
-            FileInfo[] thefilename;
+            DirectoryInfo folder;
+            FileInfo[] files;
             //招质量员
             if(_ID==35)
             {
@@ -156,16 +156,16 @@ namespace Portal.webAdmin
                 {
                     Alert(msg); return;
                 }
-                res.title = titlename.Text.Trim();
-                res.typeid = _ID;
-                res.pritureSrc = path;
-                res.nenong = txtaddess.Text.Trim();
-                res.time1 = CommonMethod.ConvertToDateTime(cn_date.Value.ToString(), System.DateTime.Now.AddDays(7));
+                entity.title = titlename.Text.Trim();
+                entity.typeid = _ID;
+                entity.pritureSrc = path;
+                entity.nenong = txtaddess.Text.Trim();
+                entity.time1 = CommonMethod.ConvertToDateTime(cn_date.Value.ToString(), System.DateTime.Now.AddDays(7));
                 //check选项
                 if (ckbutisok.Checked)
-                    res.isok = true;
+                    entity.isok = true;
                 else
-                    res.isok = false;
+                    entity.isok = false;
 
 
             }
@@ -181,9 +181,9 @@ namespace Portal.webAdmin
                 if (cn_date.Value.Trim() == "" || cn_date.Value.Trim() == String.Empty)
                 { Alert("时间不能为空"); return; }
                 #region //数据修改
-                res.title = titlename.Text.Trim();
-                res.time1 = CommonMethod.ConvertToDateTime(cn_date.Value.ToString(), System.DateTime.Now.AddDays(7));
-                res.nenong = ContentEditor.EditorText;
+                entity.title = titlename.Text.Trim();
+                entity.time1 = CommonMethod.ConvertToDateTime(cn_date.Value.ToString(), System.DateTime.Now.AddDays(7));
+                entity.nenong = ContentEditor.EditorText;
                 if (_fatID == 9)
                 {
                     //写留言时
@@ -211,10 +211,10 @@ namespace Portal.webAdmin
                         if (isexist)
                         {
 
-                            string p = FileUpload1.PostedFile.FileName;
-                            TheFolder = new DirectoryInfo(Server.MapPath(@"../fzsp/"));
-                            thefilename = TheFolder.GetFiles();
-                            file = (thefilename.Length + 1).ToString() + Path.GetFileName(p);
+                            string postedFileName = FileUpload1.PostedFile.FileName;
+                            folder = new DirectoryInfo(Server.MapPath(@"../fzsp/"));
+                            files = folder.GetFiles();
+                            file = (files.Length + 1).ToString() + Path.GetFileName(postedFileName);
 
                             FileUpload1.PostedFile.SaveAs(Server.MapPath(@"../fzsp/" + file));
                         }
@@ -232,12 +232,12 @@ namespace Portal.webAdmin
                         return;
                     }
 
-                    res.pritureSrc = "fzsp/" + file;
-                    res.zuozeName = zuozeName.Text.Trim();
+                    entity.pritureSrc = "fzsp/" + file;
+                    entity.zuozeName = zuozeName.Text.Trim();
                     if (ckbutisok.Checked)
-                        res.isok = true;
+                        entity.isok = true;
                     else
-                        res.isok = false;
+                        entity.isok = false;
                 }
 
                 //图片互动
@@ -254,7 +254,7 @@ namespace Portal.webAdmin
                     {
                         Alert(msg); return;
                     }
-                    res.pritureSrc = path;
+                    entity.pritureSrc = path;
                 }
                 //一般页面，留言学科代表
                 if (_fatID == 10)
@@ -263,9 +263,9 @@ namespace Portal.webAdmin
                     {
                         Alert("连接地址不能为空"); return;
                     }
-                    res.pritureSrc = txtaddess.Text.Trim();
+                    entity.pritureSrc = txtaddess.Text.Trim();
                 }
-                 res.typeid = _ID;
+                 entity.typeid = _ID;
             }
                 #endregion
 
@@ -273,7 +273,7 @@ namespace Portal.webAdmin
             #region //写入操作
             try
             {
-                res.Save();
+                entity.Save();
                 AlertRedirect("保存成功！", "webadmin.aspx?id=" + _ID + "");
             }
             catch (Exception)

@@ -92,8 +92,8 @@ namespace Portal.webAdmin
             }
             #endregion
 
-            string time = string.Empty;
-            string path =UpLoadFile(fuFile, (10485760), string.Empty, out time, "gif", "jpg", "jpeg", "png");
+            string msg = string.Empty;
+            string path =UpLoadFile(fuFile, (10485760), string.Empty, out msg, "gif", "jpg", "jpeg", "png");
 
             #region //添加操作
             BusinessEntity.typeEntity en = new BusinessEntity.typeEntity();
@@ -105,7 +105,7 @@ namespace Portal.webAdmin
             {
             if (path == string.Empty)
             {
-                Alert(time);
+                Alert(msg);
                 return;
             }
             en.typeimage = path;

@@ -336,12 +336,12 @@ namespace Portal.webAdmin
 
                         if (FileOK == true)
                         {
-                            string str_filenameExten = FileUpload1.PostedFile.FileName;
+                            string postedFileName = FileUpload1.PostedFile.FileName;
                             //文件数量，为了命名
-                            DirectoryInfo ss = new DirectoryInfo(Server.MapPath("../fzsp/"));
-                            FileInfo[] s = ss.GetFiles();
+                            DirectoryInfo folder = new DirectoryInfo(Server.MapPath("../fzsp/"));
+                            FileInfo[] files = folder.GetFiles();
                             // 新名字 = 数量+文件名称
-                            file = (s.Length + 1).ToString() + Path.GetFileName(str_filenameExten.Substring(str_filenameExten.LastIndexOf("\\") + 1));
+                            file = (files.Length + 1).ToString() + Path.GetFileName(postedFileName.Substring(postedFileName.LastIndexOf("\\") + 1));
                             FileUpload1.PostedFile.SaveAs(Server.MapPath("../fzsp/" + file));
                         }
                         else
