@@ -151,7 +151,7 @@ namespace Portal.webAdmin
                 //文件预览
                 path = string.Empty;
                 string msg;
-                path = UpLoadFile(fuFile, (10485760), string.Empty, out msg, "gif", "jpg", "jpeg", "png");
+                path = UpLoadFile(fuFile, 10485760, string.Empty, out msg, "gif", "jpg", "jpeg", "png");
                 if (path == string.Empty)
                 {
                     Alert(msg); return;
@@ -245,7 +245,7 @@ namespace Portal.webAdmin
                 {
                     path = string.Empty;
                     string msg;
-                    path = UpLoadFile(fuFile, (10485760), string.Empty, out msg, "gif", "jpg", "jpeg", "png");
+                    path = UpLoadFile(fuFile, 10485760, string.Empty, out msg, "gif", "jpg", "jpeg", "png");
                     if (fuFile.FileName == "")
                     {
                         Alert("图片不能为空"); return;
@@ -289,7 +289,7 @@ namespace Portal.webAdmin
         /// 创建文件夹
         /// </summary>
         /// <param name="path">路径</param>
-        public static void CreateFile(string path)
+        public static void CreateFolder(string path)
         {
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);
@@ -312,15 +312,14 @@ namespace Portal.webAdmin
                 return string.Empty;
             }
             string cFileName = fu.FileName.Trim();
-            int cFileLength = cFileName.LastIndexOf(".");
-            int cFileFormat = fu.FileBytes.Length;
-            if (cFileLength < 0 || cFileLength >= cFileName.Length - 1)
+            int dotIndex = cFileName.LastIndexOf(".");
+            if (dotIndex < 0 || dotIndex >= cFileName.Length - 1)
             {
                 msg = "文件格式不正确。";
                 return string.Empty;
             }
-            string cName = cFileName.Substring(0, cFileLength);
-            string ext = cFileName.Substring(cFileLength + 1);
+            string cName = cFileName.Substring(0, dotIndex);
+            string ext = cFileName.Substring(dotIndex + 1);
             int i = 0;
             foreach (string s in AllowFileType)
             {

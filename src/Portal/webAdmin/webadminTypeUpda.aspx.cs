@@ -115,7 +115,6 @@ namespace Portal.webAdmin
                    
                 }
                 
-                CurrentContent.fatid = CurrentContent.fatid;
 
 
                 try
@@ -136,7 +135,7 @@ namespace Portal.webAdmin
         }
 
 
-        public static void CreateFile(string path)
+        public static void CreateFolder(string path)
         {
             if (!Directory.Exists(path))
             {
@@ -163,7 +162,6 @@ namespace Portal.webAdmin
             }
             string filename = fu.FileName.Trim();
             int i = filename.LastIndexOf(".");
-            long FileSize = fu.FileBytes.Length;
             //判断上传文件是否是指定类型的文件
             if (i < 0 || i >= filename.Length - 1)
             {
@@ -205,20 +203,20 @@ namespace Portal.webAdmin
                 Directory.CreateDirectory(absolutePath);
             }
 
-            string NewFileNameWithoutTail = string.Empty;
+            string NewFileName = string.Empty;
             int k = 0;
             while (true)
             {
-                NewFileNameWithoutTail = FileNameWithoutTail + ((k == 0) ? "" : "[" + k.ToString() + "]") + "." + FileTail;
+                NewFileName = FileNameWithoutTail + ((k == 0) ? "" : "[" + k.ToString() + "]") + "." + FileTail;
                 //对文件名称进行编号
-                if (!File.Exists(absolutePath + NewFileNameWithoutTail))
+                if (!File.Exists(absolutePath + NewFileName))
                 {
                     break;
                 }
                 k++;
             }
-            fu.SaveAs(absolutePath + NewFileNameWithoutTail);
-            path = relativePath.Remove(0, 2) + NewFileNameWithoutTail;
+            fu.SaveAs(absolutePath + NewFileName);
+            path = relativePath.Remove(0, 2) + NewFileName;
             msg = "成功";
             return path;
         }

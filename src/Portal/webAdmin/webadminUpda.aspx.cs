@@ -430,7 +430,7 @@ namespace Portal.webAdmin
        
 
 
-        public static void CreateFile(string path)
+        public static void CreateFolder(string path)
         {
 
             if (!Directory.Exists(path))
@@ -453,7 +453,7 @@ namespace Portal.webAdmin
         public static string UpLoadFile(FileUpload fu, int AllowFileSize, string remark, out string msg, params string[] AllowFileType)
         {
             //文件名
-            string RetrunValue = string.Empty;
+            string ReturnValue = string.Empty;
 
             #region 1 验证是否有Request上传文件
 
@@ -469,7 +469,6 @@ namespace Portal.webAdmin
 
             string InputFileName = fu.FileName.Trim();
             int i = InputFileName.LastIndexOf(".");
-            int b = fu.FileBytes.Length;
             //1 验证文件格式是否合法
             if (i < 0 || i >= InputFileName.Length - 1)
             {
@@ -480,15 +479,15 @@ namespace Portal.webAdmin
             string FileName = InputFileName.Substring(0, i);
             string FileType = InputFileName.Substring(i + 1);
 
-            int flat = 0;
+            int flag = 0;
             foreach (string s in AllowFileType)
             {
                 if (s.ToLower() == FileType.ToLower())
                 {
-                    flat++;
+                    flag++;
                 }
             }
-            if (flat == 0)
+            if (flag == 0)
             {
                 msg = "文件格式不正确。";
                 return string.Empty;
@@ -531,12 +530,12 @@ namespace Portal.webAdmin
 
             fu.SaveAs(SavePath + filetemp);
 
-            RetrunValue = SaveFolder.Remove(0, 2) + filetemp;
+            ReturnValue = SaveFolder.Remove(0, 2) + filetemp;
 
             msg = "成功";
             #endregion
 
-            return RetrunValue;
+            return ReturnValue;
         }
 
         //保存后跳转
