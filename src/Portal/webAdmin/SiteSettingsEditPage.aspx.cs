@@ -70,8 +70,8 @@ namespace Portal.webAdmin
         /// </summary>
         public void load()
         {
-            SponsorTextBox.Text = info.fooldb1.ToString();
-            CopyrightTextBox.Text = info.fooldb2.ToString();
+            SponsorTextBox.Text = info.fooldb1;
+            CopyrightTextBox.Text = info.fooldb2;
             cn_date.Value = info.time.ToString();
         }
 
@@ -94,7 +94,7 @@ namespace Portal.webAdmin
            {
                info.fooldb1 = SponsorTextBox.Text.Trim();
                info.fooldb2 = CopyrightTextBox.Text.Trim();
-               info.time = CommonMethod.ConvertToDateTime(cn_date.Value.ToString(), DateTime.Now.AddDays(7));
+               info.time = CommonMethod.ConvertToDateTime(cn_date.Value, DateTime.Now.AddDays(7));
                info.Save();
                AlertRedirect("保存成功！", "webWzszList.aspx");
  

@@ -116,7 +116,7 @@ namespace Portal.webAdmin
             {
                 News.title = TitleBox.Text.Trim();
 
-                News.time2 = CommonMethod.ConvertToDateTime(cn_date.Value.ToString(), DateTime.Now.AddDays(7));
+                News.time2 = CommonMethod.ConvertToDateTime(cn_date.Value, DateTime.Now.AddDays(7));
                 News.nenong = TextBox1.Text.Trim();
                 News.huifuLiuYan = TextBox2.Text.Trim();
                 News.zuozeName = ReplierBox.Text.Trim();

@@ -160,7 +160,7 @@ namespace Portal.webAdmin
                 entity.typeid = _ID;
                 entity.pritureSrc = path;
                 entity.nenong = txtaddess.Text.Trim();
-                entity.time1 = CommonMethod.ConvertToDateTime(cn_date.Value.ToString(), System.DateTime.Now.AddDays(7));
+                entity.time1 = CommonMethod.ConvertToDateTime(cn_date.Value, System.DateTime.Now.AddDays(7));
                 //check选项
                 if (ckbutisok.Checked)
                     entity.isok = true;
@@ -182,7 +182,7 @@ namespace Portal.webAdmin
                 { Alert("时间不能为空"); return; }
                 #region //数据修改
                 entity.title = titlename.Text.Trim();
-                entity.time1 = CommonMethod.ConvertToDateTime(cn_date.Value.ToString(), System.DateTime.Now.AddDays(7));
+                entity.time1 = CommonMethod.ConvertToDateTime(cn_date.Value, System.DateTime.Now.AddDays(7));
                 entity.nenong = ContentEditor.EditorText;
                 if (_fatID == 9)
                 {

@@ -99,7 +99,7 @@ namespace Portal.webAdmin
             BusinessEntity.typeEntity en = new BusinessEntity.typeEntity();
             //赋值字段数据
             en.typename = titlename.Text.Trim();
-            en.time = CommonMethod.ConvertToDateTime(cn_date.Value.ToString(), System.DateTime.Now.AddDays(7));
+            en.time = CommonMethod.ConvertToDateTime(cn_date.Value, System.DateTime.Now.AddDays(7));
 
             if(_ID!=9)
             {

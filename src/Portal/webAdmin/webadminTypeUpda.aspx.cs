@@ -75,7 +75,7 @@ namespace Portal.webAdmin
 
         public void selectDT()
         {
-            this.titlename.Text = CurrentContent.typename.ToString();
+            this.titlename.Text = CurrentContent.typename;
             this.cn_date.Value = CurrentContent.time.ToString();
         }
         protected void btAdd_Click(object sender, EventArgs e)
@@ -100,7 +100,7 @@ namespace Portal.webAdmin
                
 
                 CurrentContent.typename = this.titlename.Text.Trim();
-                CurrentContent.time = CommonMethod.ConvertToDateTime(this.cn_date.Value.ToString(), DateTime.Now.AddDays(7));
+                CurrentContent.time = CommonMethod.ConvertToDateTime(this.cn_date.Value, DateTime.Now.AddDays(7));
                 if (CurrentContent.fatid != 9)
                 {
                     if (this.fuFile.FileName != "")

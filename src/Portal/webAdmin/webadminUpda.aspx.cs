@@ -165,7 +165,7 @@ namespace Portal.webAdmin
                 fuFile.Enabled = true;
                 txtaddess.Visible = true;
                 lbaddess.Visible = true;
-                txtaddess.Text = CurrentInfo.nenong.ToString();
+                txtaddess.Text = CurrentInfo.nenong;
                 ckbutisok.Checked = CurrentInfo.isok;
                 
             }
@@ -182,7 +182,7 @@ namespace Portal.webAdmin
             {
 
 
-                zuozeName.Text = CurrentInfo.zuozeName.ToString();
+                zuozeName.Text = CurrentInfo.zuozeName;
                 titlename.Text = CurrentInfo.title;
                 cn_date.Value = CurrentInfo.time1.ToString();
                 ckbutisok.Checked = CurrentInfo.isok;
@@ -195,14 +195,14 @@ namespace Portal.webAdmin
                 lbaddess.Visible = true;
                 titlename.Text = CurrentInfo.title;
                 cn_date.Value = CurrentInfo.time1.ToString();
-                ContentEditor.EditorText = CurrentInfo.nenong.ToString();
-                txtaddess.Text = CurrentInfo.pritureSrc.ToString();
+                ContentEditor.EditorText = CurrentInfo.nenong;
+                txtaddess.Text = CurrentInfo.pritureSrc;
             }
             else
             {
                 titlename.Text = CurrentInfo.title;
                 cn_date.Value = CurrentInfo.time1.ToString();
-                ContentEditor.EditorText = CurrentInfo.nenong.ToString();
+                ContentEditor.EditorText = CurrentInfo.nenong;
 
             }
 
@@ -256,7 +256,7 @@ namespace Portal.webAdmin
                     CurrentInfo.pritureSrc = PritureFile;
                 }
                 CurrentInfo.nenong = txtaddess.Text.Trim();
-                CurrentInfo.time1 = CommonMethod.ConvertToDateTime(cn_date.Value.ToString(), DateTime.Now.AddDays(7));
+                CurrentInfo.time1 = CommonMethod.ConvertToDateTime(cn_date.Value, DateTime.Now.AddDays(7));
                 if (ckbutisok.Checked==true)
                 {
                     CurrentInfo.isok = true;
@@ -299,7 +299,7 @@ namespace Portal.webAdmin
                 //保存
                 CurrentInfo.title = titlename.Text.Trim();
 
-                CurrentInfo.time1 = CommonMethod.ConvertToDateTime(cn_date.Value.ToString(), DateTime.Now.AddDays(7));
+                CurrentInfo.time1 = CommonMethod.ConvertToDateTime(cn_date.Value, DateTime.Now.AddDays(7));
                 CurrentInfo.nenong = ContentEditor.EditorText;
 
                 // 如果是风范视频
