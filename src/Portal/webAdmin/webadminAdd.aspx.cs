@@ -43,6 +43,7 @@ namespace Portal.webAdmin
         /// ID
         /// </summary>
         private int _id = 0;
+        private int _fatid = 0;
         /// <summary>
         /// 获取ID
         /// </summary>
@@ -66,12 +67,12 @@ namespace Portal.webAdmin
         {
             get
             {
-                _id = CommonMethod.ConvertToInt(Request["fatid"], 0);
-                if (_id == 0)
+                _fatid = CommonMethod.ConvertToInt(Request["fatid"], 0);
+                if (_fatid == 0)
                 {
-                    _id = 1;
+                    _fatid = 1;
                 }
-                return _id;
+                return _fatid;
             }
         }
         /// <summary>
